@@ -163,7 +163,7 @@ public partial class AccessorFactory
         }
     }
 
-    sealed class ComparisonBuilder : AccessorBase
+    public sealed class ComparisonBuilder : AccessorBase
     {
         float floatValue;
 
