@@ -48,10 +48,11 @@ public class ComparisonBuilderTests
         var value = Single(1.25f);
         Assert.Equal(1.25f, value.GetBoxedValue());
         Assert.Equal(TypeCode.Single, value.GetTypeCode());
-        value.SetValue("2.5");
+        value.SetValue(2.5);
         var copy = value.Dereference();
         value.SetValue(7);
         Assert.Equal(7f, value.ToSingle());
         Assert.Equal(2.5f, copy.ToSingle());
+        Assert.Throws<FormatException>(() => value.SetValue("not a number"));
     }
 }

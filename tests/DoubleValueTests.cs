@@ -27,6 +27,17 @@ public class DoubleValueTests
     }
 
     [Fact]
+    public void ConvertToThrowsOutsideTheTargetRange()
+    {
+        Assert.Throws<OverflowException>(() => Double(double.NaN).ConvertTo(typeof(int), false));
+        Assert.Throws<OverflowException>(() => Double(300.0).ConvertTo(typeof(byte), false));
+        Assert.Throws<OverflowException>(() => Double(-1.0).ConvertTo(typeof(sbyte), true));
+        Assert.Throws<OverflowException>(() => Double(200.0).ConvertTo(typeof(sbyte), true));
+        Assert.Equal((sbyte)100, Double(100.0).ConvertTo(typeof(sbyte), true));
+        Assert.Throws<ArgumentException>(() => Double(1.0).ConvertTo(typeof(string), false));
+    }
+
+    [Fact]
     public void ReadsAsOtherTypes()
     {
         var value = Double(66.7);

@@ -36,4 +36,21 @@ public class Int64ValueTests
         Assert.Equal(16777216f, Int64(16777217).ToSingle());
         Assert.Equal(18446744073709551615.0, Int64(-1).GetReference().ToDouble());
     }
+
+    [Fact]
+    public void SubtractChecksOverflowOnBothPaths()
+    {
+        Assert.Throws<OverflowException>(() => AccessorFactory.Int64Value.SubtractInt64(Int64(long.MinValue), Int64(1), true, false));
+        Assert.Throws<OverflowException>(() => AccessorFactory.Int64Value.SubtractInt64(Int64(1), Int64(2), true, true));
+        Assert.Equal(ulong.MaxValue, AccessorFactory.Int64Value.SubtractInt64(Int64(1), Int64(2), false, true).ToUInt64());
+    }
+
+    [Fact]
+    public void DivideAndRemainderFaultsAndUnsignedPaths()
+    {
+        Assert.Throws<DivideByZeroException>(() => AccessorFactory.Int64Value.DivideInt64(Int64(5), Int64(0), false));
+        Assert.Throws<OverflowException>(() => AccessorFactory.Int64Value.DivideInt64(Int64(long.MinValue), Int64(-1), false));
+        Assert.Equal(long.MaxValue, AccessorFactory.Int64Value.DivideInt64(Int64(-1), Int64(2), true).ToInt642());
+        Assert.Equal(5, AccessorFactory.Int64Value.RemainderInt64(Int64(-1), Int64(10), true).ToInt642());
+    }
 }
