@@ -104,7 +104,7 @@ public partial class AccessorFactory
 
         public override unsafe void* ToPointer2()
         {
-            return ((IntPtr)ToNativeInt()).ToPointer();
+            return ToNativeInt().ToPointer();
         }
 
         public override bool ToBoolean()
@@ -147,7 +147,7 @@ public partial class AccessorFactory
 
         public override double ToDouble()
         {
-            return (double)longValue;
+            return longValue;
         }
 
         public override ushort ToUInt16()
@@ -293,7 +293,7 @@ public partial class AccessorFactory
 
         public override double ToDouble()
         {
-            return (double)floatValue;
+            return floatValue;
         }
 
         public override nuint ToNativeUInt()
