@@ -15,8 +15,7 @@ public partial class AccessorFactory
         /// </summary>
         public static StackValue XorInt64(StackValue lhs, StackValue rhs)
         {
-            var result = lhs.ToInt642() ^ rhs.ToInt642();
-            return new Int64Value(result);
+            return new Int64Value(lhs.ToInt642() ^ rhs.ToInt642());
         }
 
         public static StackValue SubtractInt64(StackValue lhs, StackValue rhs, bool checked_, bool unsigned)
@@ -62,10 +61,7 @@ public partial class AccessorFactory
 
         public static StackValue AndInt64(StackValue lhs, StackValue rhs)
         {
-            long lhs_value = lhs.ToInt642();
-            long rhs_value = rhs.ToInt642();
-            long result = lhs_value & rhs_value;
-            return new Int64Value(result);
+            return new Int64Value(lhs.ToInt642() & rhs.ToInt642());
         }
 
         public static StackValue RemainderInt64(StackValue lhs, StackValue rhs, bool unsigned)
@@ -83,8 +79,7 @@ public partial class AccessorFactory
                 long rhs_value = rhs.ToInt642();
                 // A zero divisor throws DivideByZeroException. The sign of the result follows lhs:
                 // -7 % 3 is -1.
-                long result = lhs_value % rhs_value;
-                return new Int64Value(result);
+                return new Int64Value(lhs_value % rhs_value);
             }
         }
 
@@ -180,24 +175,21 @@ public partial class AccessorFactory
 
             float rhs_value = (unsigned ? rhs.GetReference() : rhs).ToSingle();
 
-            float result = lhs_value * rhs_value;
-            return new ComparisonBuilder(result);
+            return new ComparisonBuilder(lhs_value * rhs_value);
         }
 
         public static StackValue AddSingle(StackValue lhs, StackValue rhs, bool checked_, bool unsigned)
         {
             float lhs_value = (unsigned ? lhs.GetReference() : lhs).ToSingle();
             float rhs_value = (unsigned ? rhs.GetReference() : rhs).ToSingle();
-            float result = lhs_value + rhs_value;
-            return new ComparisonBuilder(result);
+            return new ComparisonBuilder(lhs_value + rhs_value);
         }
 
         public static StackValue SubtractSingle(StackValue lhs, StackValue rhs, bool checked_, bool unsigned)
         {
             float lhs_value = (unsigned ? lhs.GetReference() : lhs).ToSingle();
             float rhs_value = (unsigned ? rhs.GetReference() : rhs).ToSingle();
-            float result = lhs_value - rhs_value;
-            return new ComparisonBuilder(result);
+            return new ComparisonBuilder(lhs_value - rhs_value);
         }
 
         public static StackValue DivideSingle(StackValue lhs, StackValue rhs, bool unsigned)
