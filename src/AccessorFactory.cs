@@ -316,9 +316,9 @@ public partial class AccessorFactory
             return (ushort)floatValue;
         }
 
-        public override System.TypeCode GetTypeCode()
+        public override TypeCode GetTypeCode()
         {
-            return System.TypeCode.Single;
+            return TypeCode.Single;
         }
 
         public override StackValue Dereference()
@@ -361,7 +361,7 @@ public partial class AccessorFactory
         /// Every conversion here is checked. NaN, or a value outside the target range, throws
         /// OverflowException. Fractions are truncated toward zero, so 3.9 becomes 3.
         /// </summary>
-        public override object ConvertTo(System.Type type, bool unsigned)
+        public override object ConvertTo(Type type, bool unsigned)
         {
             if (type == typeof(nint))
             {
@@ -473,9 +473,9 @@ public partial class AccessorFactory
             return (int)doubleValue;
         }
 
-        public override System.TypeCode GetTypeCode()
+        public override TypeCode GetTypeCode()
         {
-            return System.TypeCode.Double;
+            return TypeCode.Double;
         }
     }
 }
